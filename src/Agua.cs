@@ -1,0 +1,29 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class Agua : MonoBehaviour
+{
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void OnTriggerEnter(Collider col)
+	{
+		// Invertir reaches every component on the player's object and its children.
+		if (col.CompareTag("Player"))
+		{
+			col.BroadcastMessage("Invertir");
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,60 @@
+using System.Collections;
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class follow : MonoBehaviour
+{
+	public Transform target;
+
+	public bool track = true;
+
+	public float offset;
+
+	public follow()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+    public virtual void Update() {
+        if (track) {
+            // Only x follows the target; y and z keep their current values. Example: target x 10,
+            // offset -2 gives camera x 8.
+            float num = target.position.x + offset;
+            Vector3 v = transform.position;
+            float x;
+            v.x = x = num;
+            Vector3 position;
+            transform.position = position = v;
+        }
+    }
+    /// <summary>
+    /// Tells every script on the Player object and its children to run "Again", then resumes
+    /// following.
+    /// </summary>
+    public virtual void Track()
+    {
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
+        player.BroadcastMessage("Again");
+        track = true;
+    }
+    /// <summary>
+    /// Stops following for 3 seconds, then calls Track. Run it with StartCoroutine.
+    /// </summary>
+    public virtual IEnumerator Trackoff()
+    {
+        track = false;
+        yield return (object)new WaitForSeconds(3.0f);
+        Track();
+    }
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,152 @@
+using System.Collections;
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+using UnityScript.Lang;
+
+[Serializable]
+public class LevelThreeElevator : MonoBehaviour
+{
+	public Transform EleDown;
+
+	public Transform EleUp;
+
+	public Transform ElePos;
+
+	public GameObject canvasup;
+
+	public GameObject canvasdown;
+
+	public GameObject elevator;
+
+	public GameObject player;
+
+	public GameObject cube1;
+
+	public GameObject cube2;
+
+	public GameObject colUp;
+
+	public GameObject colDown;
+
+	public movemouseNav mouseNavigation;
+
+	public bool uping = false;
+
+	public bool down = false;
+
+	public bool lugar = true;
+
+	public GameObject colUlti;
+
+	public Transform posUp;
+
+	public LevelThreeElevator()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		if (uping)
+		{
+			player.transform.position = ElePos.transform.position;
+		}
+	}
+
+	/// <summary>
+	/// Same prompt switch as the other elevators, controlled by lugar.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider col)
+	{
+		if (col.CompareTag("Player"))
+		{
+			if (lugar)
+			{
+				canvasup.SetActive(true);
+			}
+			else
+			{
+				canvasdown.SetActive(true);
+			}
+		}
+	}
+
+	public virtual void OnTriggerExit(Collider col)
+	{
+		if (col.CompareTag("Player"))
+		{
+			if (lugar)
+			{
+				canvasup.SetActive(false);
+			}
+			else
+			{
+				canvasdown.SetActive(false);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The agent and mouse navigation are disabled before uping is set, so the pinning in Update
+	/// runs unopposed for 1.1 s.
+	/// </summary>
+	public virtual IEnumerator MoveUp()
+	{
+		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = false;
+		mouseNavigation.enabled = false;
+		uping = true;
+		colUp.SetActive(false);
+		elevator.GetComponent<Animation>().Play("1up");
+		yield return (object)new WaitForSeconds((float)1.1);
+		mouseNavigation.enabled = true;
+		colDown.SetActive(true);
+		uping = false;
+		// Move after clearing uping, then re-enable the agent. In the reverse order the agent
+		// would start from ElePos.
+		player.transform.position = EleUp.transform.position;
+		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = true;
+	}
+
+	public virtual IEnumerator DownELE()
+	{
+		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = false;
+		mouseNavigation.enabled = false;
+		uping = true;
+		colDown.SetActive(false);
+		elevator.GetComponent<Animation>().Play("1upB");
+		yield return (object)new WaitForSeconds((float)1.1);
+		mouseNavigation.enabled = true;
+		colUp.SetActive(true);
+		uping = false;
+		player.transform.position = EleDown.transform.position;
+		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = true;
+	}
+
+	/// <summary>
+	/// A third route: it starts from colUlti and ends at posUp. Afterwards it re-enables colUp
+	/// rather than colUlti, so this route can be taken only once.
+	/// </summary>
+	public virtual IEnumerator MoveUpUltimate()
+	{
+		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = false;
+		mouseNavigation.enabled = false;
+		uping = true;
+		colUlti.SetActive(false);
+		elevator.GetComponent<Animation>().Play("1upFondo");
+		// The wait of 1.1 s must cover the "1upFondo" clip.
+		yield return (object)new WaitForSeconds((float)1.1);
+		mouseNavigation.enabled = true;
+		colUp.SetActive(true);
+		uping = false;
+		player.transform.position = posUp.transform.position;
+		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = true;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

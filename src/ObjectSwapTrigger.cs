@@ -1,0 +1,40 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class ObjectSwapTrigger : MonoBehaviour
+{
+	public GameObject obj;
+
+	public virtual void Start()
+	{
+		obj.gameObject.SetActive(false);
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	/// <summary>
+	/// On player entry, shows obj and deactivates this trigger's own object.
+	/// </summary>
+	public virtual IEnumerator OnTriggerEnter(Collider col)
+	{
+		if (col.CompareTag("Player"))
+		{
+			obj.gameObject.SetActive(true);
+			gameObject.SetActive(false);
+			yield return new WaitForSeconds(3);
+			gameObject.SetActive(true);
+			obj.gameObject.active = false;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

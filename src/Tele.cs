@@ -1,0 +1,39 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class Tele : MonoBehaviour
+{
+	public GameObject player;
+
+	public movemouseNav MouseNavigation;
+
+	public Transform pos;
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	/// <summary>
+	/// The agent and click navigation are off while the transform is moved. They are turned back on
+	/// in reverse order.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider col)
+	{
+		((NavMeshAgent) player.GetComponent(typeof(NavMeshAgent))).enabled = false;
+		MouseNavigation.enabled = false;
+		player.transform.position = pos.position;
+		MouseNavigation.enabled = true;
+		((NavMeshAgent) player.GetComponent(typeof(NavMeshAgent))).enabled = true;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,49 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class TorchGroupWatcher : MonoBehaviour
+{
+	public ParticleSystem[] Torch;
+
+	public GameObject LitReward;
+
+	public bool TorchOn;
+
+	public virtual void Start()
+	{
+	}
+
+	/// <summary>
+	/// TorchOn is true only when every torch emits. With an empty array it keeps its last value.
+	/// LitReward is never hidden here.
+	/// </summary>
+	public virtual void Update()
+	{
+		bool cond = true;
+		int i = 0;
+		while (i < Extensions.get_length((Array) Torch))
+		{
+			if (Torch[i].enableEmission == cond)
+			{
+				TorchOn = true;
+			}
+			else
+			{
+				TorchOn = false;
+				break;
+			}
+			i++;
+		}
+		if (TorchOn)
+		{
+			LitReward.SetActive(true);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,71 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class TorchLightSwitch : MonoBehaviour
+{
+	public ParticleSystem[] Torch;
+
+	public GameObject LitRewardMain;
+
+	public GameObject LitRewardSecond;
+
+	public GameObject LitRewardFirst;
+
+	public bool TorchOn;
+
+	public ParticleSystem Torch1;
+
+	public ParticleSystem Torch2;
+
+	public GameObject Torch11;
+
+	public GameObject Torch22;
+
+	public GameObject Torch11ob;
+
+	public GameObject Torch22ob;
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		bool cond = true;
+		// The first and second rewards each follow one torch. The main reward needs every torch in
+		// Torch. No reward is hidden again here.
+		if (Torch1.enableEmission == cond)
+		{
+			LitRewardFirst.SetActive(true);
+		}
+		if (Torch2.enableEmission == cond)
+		{
+			LitRewardSecond.SetActive(true);
+		}
+		int i = 0;
+		while (i < Extensions.get_length((Array) Torch))
+		{
+			if (Torch[i].enableEmission == cond)
+			{
+				TorchOn = true;
+			}
+			else
+			{
+				TorchOn = false;
+				break;
+			}
+			i++;
+		}
+		if (TorchOn)
+		{
+			LitRewardMain.SetActive(true);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,53 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class Trteefff : MonoBehaviour
+{
+	public GameObject canv;
+
+	public GameObject block;
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	/// <summary>
+	/// The inverse of triggerON: the canvas is hidden while the player is inside.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider col)
+	{
+		if (col.CompareTag("Player"))
+		{
+			canv.SetActive(false);
+		}
+	}
+
+	public virtual void OnTriggerExit(Collider col)
+	{
+		if (col.CompareTag("Player"))
+		{
+			canv.SetActive(true);
+		}
+	}
+
+	/// <summary>
+	/// Removes block and destroys the canvas and this trigger, so it runs only once.
+	/// </summary>
+	public virtual void ActiveELE()
+	{
+		block.SetActive(false);
+		UnityEngine.Object.Destroy(canv.gameObject);
+		UnityEngine.Object.Destroy(this.gameObject);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

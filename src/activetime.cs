@@ -1,0 +1,32 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class activetime : MonoBehaviour
+{
+	public GameObject act;
+
+	public GameObject DisabledObject;
+
+	public activetime()
+	{
+	}
+
+	/// <summary>
+	/// Start runs as a coroutine: after one second, act is shown and DisabledObject is hidden.
+	/// </summary>
+	public virtual System.Collections.IEnumerator Start()
+	{
+		yield return new WaitForSeconds((float)1);
+		act.SetActive(true);
+		DisabledObject.SetActive(false);
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

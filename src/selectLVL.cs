@@ -1,0 +1,79 @@
+using UnityEngine;
+using System;
+using UnityScript.Lang;
+
+[Serializable]
+public class selectLVL : MonoBehaviour
+{
+	public Transform[] positions;
+
+	public GameObject[] obj;
+
+	public int actual;
+
+	public selectLVL()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		// The blend factor is 0.15 plus 2×deltaTime. At 60 fps that is about 0.18, so each frame
+		// covers roughly 18% of the remaining distance.
+		transform.position = Vector3.Lerp(transform.position, positions[actual].position, (float)0.15 + Time.deltaTime * 2);
+	}
+
+	public virtual void Next()
+	{
+		actual++;
+		// Clamps to the last index, so Next on the final stage stays there.
+		if (actual >= positions.Length)
+		{
+			actual = positions.Length - 1;
+		}
+
+		// Shows only the object at index actual. obj needs at least as many entries as positions.
+		int num = 0;
+		for (int num2 = obj.Length; num < num2; num++)
+		{
+			if (num == actual)
+			{
+				obj[num].SetActive(true);
+			}
+			else
+			{
+				obj[num].SetActive(false);
+			}
+		}
+	}
+
+	public virtual void Back()
+	{
+		actual--;
+		// Clamps at 0, so Back on the first stage stays there.
+		if (0 >= actual)
+		{
+			actual = 0;
+		}
+
+		int num = 0;
+		for (int num2 = obj.Length; num < num2; num++)
+		{
+			if (num == actual)
+			{
+				obj[num].SetActive(true);
+			}
+			else
+			{
+				obj[num].SetActive(false);
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
