@@ -35,6 +35,7 @@ public class Runner
 		cam = Make("Main Camera", 0, 3, typeof(Camera));
 		canvas = Make("Menu", 0, 0);
 		checkPointNotice = Make("CheckPoint notice", 0, 0);
+		checkPointNotice.SetActive(false);
 		finishedAnimation = Make("Finished", 0, 0, typeof(Animation));
 		finishedAnimation.SetActive(false);
 		var contador = Make("contador", 0, 1, typeof(Distancia));
