@@ -166,7 +166,7 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		/// <summary>Screen pixels to world units in the camera's plane.</summary>
-		public const float PixelSize = 0.01f;
+		internal const float PixelSize = 0.01f;
 
 		/// <summary>A ray along the camera's forward axis, shifted in its plane by the point's offset from the screen centre.</summary>
 		public Ray ScreenPointToRay(Vector3 point)
