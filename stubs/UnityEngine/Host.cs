@@ -1,6 +1,7 @@
 // Stand-in only, not an engine type: the host's entry into this stand-in of the Unity engine.
 // It runs frames (Awake, Start, FixedUpdate, Update, coroutines and Invoke, LateUpdate), feeds
 // input for the next frame, delivers trigger and collision events, and clears the scene.
+// Coroutines end when their behaviour is destroyed; they go on while its object is inactive.
 using System;
 using System.Collections;
 using System.Collections.Generic;
