@@ -96,8 +96,10 @@ namespace UnityEngine
 		/// <summary>Sends OnCollisionEnter to both objects, each with a Collision naming the other.</summary>
 		public static void Collide(GameObject a, GameObject b, float impact = 0)
 		{
-			a.SendMessage("OnCollisionEnter", new Collision { gameObject = b, collider = b.GetComponent<Collider>(), impactForceSum = new Vector3(0, impact, 0) });
-			b.SendMessage("OnCollisionEnter", new Collision { gameObject = a, collider = a.GetComponent<Collider>(), impactForceSum = new Vector3(0, impact, 0) });
+			void Hit(GameObject target, GameObject other) =>
+				target.SendMessage("OnCollisionEnter", new Collision { gameObject = other, collider = other.GetComponent<Collider>(), impactForceSum = new Vector3(0, impact, 0) });
+			Hit(a, b);
+			Hit(b, a);
 		}
 
 		static IEnumerable<MonoBehaviour> Live() =>
