@@ -22,16 +22,20 @@ public class ObjectSwapTrigger : MonoBehaviour
 	/// <summary>
 	/// On player entry, shows obj and deactivates this trigger's own object.
 	/// </summary>
-	public virtual IEnumerator OnTriggerEnter(Collider col)
+	public virtual void OnTriggerEnter(Collider col)
 	{
 		if (col.CompareTag("Player"))
 		{
 			obj.gameObject.SetActive(true);
 			gameObject.SetActive(false);
-			yield return new WaitForSeconds(3);
-			gameObject.SetActive(true);
-			obj.gameObject.active = false;
+			Invoke("SwapBack", 3);
 		}
+	}
+
+	public virtual void SwapBack()
+	{
+		gameObject.SetActive(true);
+		obj.gameObject.active = false;
 	}
 
 	public virtual void Main()

@@ -58,6 +58,14 @@ public class ballon : MonoBehaviour
 			normal = false;
 			BalloonModel.transform.rotation = Quaternion.Lerp(BalloonModel.transform.rotation, TiltWhileHeld.rotation, Time.deltaTime);
 		}
+		else if (!normal)
+		{
+			BalloonModel.transform.rotation = Quaternion.Lerp(BalloonModel.transform.rotation, TiltWhileFalling.rotation, Time.deltaTime);
+		}
+		else
+		{
+			BalloonModel.transform.rotation = Quaternion.Lerp(BalloonModel.transform.rotation, rotN.rotation, Time.deltaTime * 2);
+		}
 		if (Input.GetKeyDown(KeyCode.Space))
 		{
 			ArmaduraChild.SetActive(true);
@@ -76,14 +84,6 @@ public class ballon : MonoBehaviour
 			// Ghost form retags the balloon "AGUA", and nothing here restores the tag when the
 			// shield is chosen.
 			base.tag = "AGUA";
-		}
-		else if (!normal)
-		{
-			BalloonModel.transform.rotation = Quaternion.Lerp(BalloonModel.transform.rotation, TiltWhileFalling.rotation, Time.deltaTime);
-		}
-		else
-		{
-			BalloonModel.transform.rotation = Quaternion.Lerp(BalloonModel.transform.rotation, rotN.rotation, Time.deltaTime * 2);
 		}
 	}
 

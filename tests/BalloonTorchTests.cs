@@ -28,13 +28,21 @@ public class BalloonTests : Play
 	}
 
 	[Fact]
-	public void Holding_Fire1_lifts_the_balloon_as_it_moves_and_the_camera_follows_x()
+	public void Holding_Fire1_lifts_and_tilts_the_balloon_as_it_moves_and_the_camera_follows_x()
 	{
+		balloon.TiltWhileHeld.rotation = Quaternion.Euler(0, 0, 30);
+		balloon.TiltWhileFalling.rotation = Quaternion.Euler(0, 0, -30);
+		float Tilt() => (balloon.BalloonModel.transform.eulerAngles.z + 180) % 360 - 180;
 		Host.Hold("Fire1", true);
 		Host.Run(0.1f);
 		Assert.True(balloon.GetComponent<Rigidbody>().velocity.y > 0);
 		Assert.Equal(0.5f, balloon.transform.position.x, 3);
 		Assert.Equal(-1.5f, cam.transform.position.x, 3);
+		Host.Run(0.9f);
+		Assert.InRange(Tilt(), 15, 25);
+		Host.Hold("Fire1", false);
+		Host.Run(1);
+		Assert.InRange(Tilt(), -20, -5);
 	}
 
 	[Fact]

@@ -1,7 +1,8 @@
 // Stand-in only, not an engine type: the host's entry into this stand-in of the Unity engine.
 // It runs frames (Awake, Start, FixedUpdate, Update, coroutines and Invoke, LateUpdate), feeds
 // input for the next frame, delivers trigger and collision events, and clears the scene.
-// Coroutines end when their behaviour is destroyed; they go on while its object is inactive.
+// Coroutines end when their behaviour is destroyed or its object stops being active in the
+// hierarchy, and don't resume when it comes back; Invoke goes on while the object is inactive.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -44,8 +45,7 @@ namespace UnityEngine
 				foreach (var r in routines.ToArray())
 				{
 					if (Now < r.wake - 1e-6) continue;
-					routines.Remove(r);
-					if (!r.owner) continue;
+					if (!routines.Remove(r) || !r.owner) continue;
 					if (r.invoke != null) Call(r.owner, r.invoke, null);
 					else if (Advance(r)) routines.Add(r);
 				}
@@ -118,10 +118,13 @@ namespace UnityEngine
 			return new Coroutine();
 		}
 
+		/// <summary>Stops the coroutines whose object is no longer active in the hierarchy.</summary>
+		internal static void Deactivated() => routines.RemoveAll(r => r.invoke == null && !(r.owner && r.owner.gameObject.activeInHierarchy));
+
 		/// <summary>Runs a coroutine to its next yield; false when it has ended.</summary>
 		static bool Advance(Routine r)
 		{
-			if (!r.owner || !r.body.MoveNext()) return false;
+			if (!r.owner || !r.body.MoveNext() || !r.owner.gameObject.activeInHierarchy) return false;
 			r.wake = Now + (r.body.Current is WaitForSeconds w ? w.seconds : Step / 2);
 			return true;
 		}

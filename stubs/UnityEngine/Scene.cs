@@ -98,8 +98,14 @@ namespace UnityEngine
 		}
 
 		public bool activeInHierarchy => activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-		public bool active { get => activeSelf; set => activeSelf = value; }
-		public void SetActive(bool value) => activeSelf = value;
+		public bool active { get => activeSelf; set => SetActive(value); }
+
+		/// <summary>Deactivating stops the coroutines of this object and its children for good; Invoke goes on.</summary>
+		public void SetActive(bool value)
+		{
+			activeSelf = value;
+			if (!value) Host.Deactivated();
+		}
 		public bool CompareTag(string t) => tag == t;
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
