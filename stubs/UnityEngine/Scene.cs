@@ -106,6 +106,7 @@ namespace UnityEngine
 			activeSelf = value;
 			if (!value) Host.Deactivated();
 		}
+
 		public bool CompareTag(string t) => tag == t;
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
