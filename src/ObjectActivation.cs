@@ -183,7 +183,7 @@ public class ObjectActivation : MonoBehaviour
 		startOP = true;
 		if (num == 0)
 		{
-			colorToChange = new Color(0, 33, 255);
+			colorToChange = new Color(0, 33f / 255, 1);
 		}
 		else if (num == 1)
 		{

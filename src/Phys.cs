@@ -341,6 +341,9 @@ public class Phys : MonoBehaviour
 	public virtual void PauseGame()
 	{
 		UnityEngine.Physics.gravity = new Vector3(0, -12.81f, 0);
+		INVERTIR = false;
+		LerpLeft = false;
+		LerpRight = true;
 		// A t of 1 puts the camera exactly at camPosition.
 		cam.transform.position = Vector3.Lerp(cam.transform.position, camPosition.transform.position, 1);
 		globo.gameObject.SetActive(false);
@@ -348,7 +351,7 @@ public class Phys : MonoBehaviour
 		globo2.gameObject.SetActive(true);
 		Canvas.gameObject.SetActive(true);
 		CanvasAnim.gameObject.SetActive(false);
-		transform.position = Vector3.Lerp(transform.position, InicialPos.transform.position, 0);
+		transform.position = Vector3.Lerp(transform.position, InicialPos.transform.position, 1);
 		Jugar = false;
 		puede = false;
 		GetComponent<AudioSource>().Stop();
@@ -368,6 +371,7 @@ public class Phys : MonoBehaviour
 		{
 			Jugar = false;
 			UnityEngine.Physics.gravity = new Vector3(0, -12.81f, 0);
+			INVERTIR = false;
 			LerpLeft = false;
 			LerpRight = true;
 			puede = false;

@@ -39,6 +39,10 @@ public class ballon : MonoBehaviour
 
 	public GameObject[] imagesLives;
 
+	private bool spaceDown;
+
+	private bool aDown;
+
 	public ballon()
 	{
 		lives = 3;
@@ -46,6 +50,16 @@ public class ballon : MonoBehaviour
 
 	public virtual void Start()
 	{
+	}
+
+	/// <summary>
+	/// A key goes down for one frame, which may have no physics step, so it is kept for the next
+	/// FixedUpdate.
+	/// </summary>
+	public virtual void Update()
+	{
+		spaceDown |= Input.GetKeyDown(KeyCode.Space);
+		aDown |= Input.GetKeyDown(KeyCode.A);
 	}
 
 	public virtual void FixedUpdate()
@@ -66,16 +80,18 @@ public class ballon : MonoBehaviour
 		{
 			BalloonModel.transform.rotation = Quaternion.Lerp(BalloonModel.transform.rotation, rotN.rotation, Time.deltaTime * 2);
 		}
-		if (Input.GetKeyDown(KeyCode.Space))
+		if (spaceDown)
 		{
+			spaceDown = false;
 			ArmaduraChild.SetActive(true);
 			Ghost.SetActive(false);
 			Armadura.GetComponent<Animation>().Play("armadura");
 			ShieldOn = true;
 			GhostOn = false;
 		}
-		if (Input.GetKeyDown(KeyCode.A))
+		if (aDown)
 		{
+			aDown = false;
 			ArmaduraChild.SetActive(false);
 			Ghost.SetActive(true);
 			Armadura.GetComponent<Animation>().Play("armadura");
@@ -114,7 +130,7 @@ public class ballon : MonoBehaviour
 				// entries; at 3 lives a hit hides entry 2.
 				for (int i = 3; i >= 1; i--)
 				{
-					if (lives <= i)
+					if (lives <= i && lives >= 0)
 					{
 						imagesLives[lives].SetActive(false);
 					}

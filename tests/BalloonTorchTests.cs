@@ -66,6 +66,8 @@ public class BalloonTests : Play
 	[Fact]
 	public void Shield_blocks_spikes_and_ghost_ignores_them()
 	{
+		// Each key goes down in a frame with no physics step.
+		Host.Frame = Host.Step / 2;
 		Host.Press("Space");
 		Host.Run(Host.Step);
 		Host.Collide(balloon.gameObject, spike);

@@ -126,6 +126,11 @@ public class RunnerTests : Play
 		int saved = PlayerPrefs.GetInt("GravityPoints");
 		Host.Run(0.1f);
 		Assert.Equal(saved, PlayerPrefs.GetInt("GravityPoints"));
+		P.position = At(0, 5);
+		Game.phys.Iniciar();
+		Host.Press("Fire1");
+		Host.Run(Host.Step);
+		Assert.Equal(12.81f, Physics.gravity.y);
 	}
 
 	[Fact]
@@ -269,6 +274,10 @@ public class RunnerTests : Play
 		float x = P.position.x;
 		Host.Run(0.1f);
 		Assert.Equal(x, P.position.x);
+		Game.phys.Iniciar();
+		Host.Press("Fire1");
+		Host.Run(0.5f);
+		Assert.Equal(12.81f, Physics.gravity.y);
 	}
 
 	[Fact]

@@ -13,11 +13,13 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		/// <summary>One frame, and the fixed physics step: 0.02 s.</summary>
+		/// <summary>The fixed physics step: 0.02 s.</summary>
 		public const float Step = 0.02f;
 
-		static int frame;
-		static double Now => frame * (double)Step;
+		/// <summary>The length of a frame, Step until set; FixedUpdate runs once for each Step passed, so a shorter frame may have none.</summary>
+		public static float Frame = Step;
+
+		static double Now, physics;
 		static readonly HashSet<Object> awake = new HashSet<Object>(), started = new HashSet<Object>();
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -30,17 +32,17 @@ namespace UnityEngine
 			public double wake;
 		}
 
-		/// <summary>Runs the engine for the given time, one frame each Step.</summary>
+		/// <summary>Runs the engine for the given time, one frame each Frame.</summary>
 		public static void Run(float seconds)
 		{
-			for (int n = (int)Math.Round(seconds / Step); n > 0; n--)
+			for (int n = (int)Math.Round(seconds / Frame); n > 0; n--)
 			{
-				frame++;
-				Time.deltaTime = Step;
+				Now += Frame;
 				Input.NextFrame();
 				foreach (var b in Live()) if (awake.Add(b)) Call(b, "Awake", null);
 				foreach (var b in Live()) if (started.Add(b)) Call(b, "Start", null);
-				Tick("FixedUpdate");
+				for (Time.deltaTime = Step; physics + Step <= Now + 1e-6; physics += Step) Tick("FixedUpdate");
+				Time.deltaTime = Frame;
 				Tick("Update");
 				foreach (var r in routines.ToArray())
 				{
@@ -57,7 +59,8 @@ namespace UnityEngine
 		public static void Clear()
 		{
 			foreach (var g in GameObject.scene.ToArray()) g.Remove();
-			frame = 0;
+			Now = physics = 0;
+			Frame = Step;
 			awake.Clear();
 			started.Clear();
 			routines.Clear();
@@ -125,7 +128,7 @@ namespace UnityEngine
 		static bool Advance(Routine r)
 		{
 			if (!r.owner || !r.body.MoveNext() || !r.owner.gameObject.activeInHierarchy) return false;
-			r.wake = Now + (r.body.Current is WaitForSeconds w ? w.seconds : Step / 2);
+			r.wake = Now + (r.body.Current is WaitForSeconds w ? w.seconds : Frame / 2);
 			return true;
 		}
 
