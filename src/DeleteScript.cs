@@ -12,7 +12,7 @@ public class DeleteScript : MonoBehaviour
 	{
 		// Destroys every object tagged Finish, then disables this object.
 		objetos = GameObject.FindGameObjectsWithTag("Finish");
-		for (int i = 0; i < ((Array) objetos).Length; i++)
+		for (int i = 0; i < objetos.Length; i++)
 		{
 			if (objetos[i].tag == "Instanciador")
 			{

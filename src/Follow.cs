@@ -50,7 +50,7 @@ public class follow : MonoBehaviour
     public virtual IEnumerator Trackoff()
     {
         track = false;
-        yield return (object)new WaitForSeconds(3.0f);
+        yield return new WaitForSeconds(3.0f);
         Track();
     }
 

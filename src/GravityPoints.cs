@@ -119,7 +119,7 @@ public class GravityPoints : MonoBehaviour
 		{
 			reproduciendo = false;
 			reproducida = true;
-			yield return new WaitForSeconds((float)3);
+			yield return new WaitForSeconds(3f);
 			reproducida = false;
 			reproduciendo = true;
 		}
@@ -131,7 +131,7 @@ public class GravityPoints : MonoBehaviour
 		{
 			reproduciendo1 = false;
 			reproducida1 = true;
-			yield return new WaitForSeconds((float)3);
+			yield return new WaitForSeconds(3f);
 			reproducida1 = false;
 			reproduciendo1 = true;
 		}

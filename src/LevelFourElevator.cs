@@ -74,18 +74,18 @@ public class LevelFourElevator : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator DownELE()
 	{
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		mouseNavigation.enabled = false;
 		uping = true;
 		colDown.SetActive(false);
 		elevator.GetComponent<Animation>().Play("1upFondoB");
-		yield return (object)new WaitForSeconds((float)1.1);
+		yield return new WaitForSeconds(1.1f);
 		mouseNavigation.enabled = true;
 		colUp.SetActive(true);
 		uping = false;
 		// Set after uping is false so the per-frame pin to ElePos does not undo it.
 		player.transform.position = EleDown.transform.position;
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 	}
 
 	public virtual void Main()

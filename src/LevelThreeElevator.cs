@@ -96,34 +96,34 @@ public class LevelThreeElevator : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator MoveUp()
 	{
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		mouseNavigation.enabled = false;
 		uping = true;
 		colUp.SetActive(false);
 		elevator.GetComponent<Animation>().Play("1up");
-		yield return (object)new WaitForSeconds((float)1.1);
+		yield return new WaitForSeconds(1.1f);
 		mouseNavigation.enabled = true;
 		colDown.SetActive(true);
 		uping = false;
 		// Move after clearing uping, then re-enable the agent. In the reverse order the agent
 		// would start from ElePos.
 		player.transform.position = EleUp.transform.position;
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 	}
 
 	public virtual IEnumerator DownELE()
 	{
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		mouseNavigation.enabled = false;
 		uping = true;
 		colDown.SetActive(false);
 		elevator.GetComponent<Animation>().Play("1upB");
-		yield return (object)new WaitForSeconds((float)1.1);
+		yield return new WaitForSeconds(1.1f);
 		mouseNavigation.enabled = true;
 		colUp.SetActive(true);
 		uping = false;
 		player.transform.position = EleDown.transform.position;
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 	}
 
 	/// <summary>
@@ -132,18 +132,18 @@ public class LevelThreeElevator : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator MoveUpUltimate()
 	{
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		mouseNavigation.enabled = false;
 		uping = true;
 		colUlti.SetActive(false);
 		elevator.GetComponent<Animation>().Play("1upFondo");
 		// The wait of 1.1 s must cover the "1upFondo" clip.
-		yield return (object)new WaitForSeconds((float)1.1);
+		yield return new WaitForSeconds(1.1f);
 		mouseNavigation.enabled = true;
 		colUp.SetActive(true);
 		uping = false;
 		player.transform.position = posUp.transform.position;
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 	}
 
 	public virtual void Main()

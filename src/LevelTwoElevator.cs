@@ -94,20 +94,20 @@ public class LevelTwoElevator : MonoBehaviour
 	public virtual IEnumerator MoveUp()
 	{
 		cube2.SetActive(true);
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		mouseNavigation.enabled = false;
 		uping = true;
 		colUp.SetActive(false);
 		elevator.GetComponent<Animation>().Play("1right");
 		// Fixed 1.1 s ride. It should match the length of the "1right" clip.
-		yield return (object)new WaitForSeconds((float)1.1);
+		yield return new WaitForSeconds(1.1f);
 		mouseNavigation.enabled = true;
 		colDown.SetActive(true);
 		uping = false;
 		// Placed only after uping is cleared, so Update does not override this position. The agent
 		// is enabled after the move.
 		player.transform.position = EleUp.transform.position;
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 		cube1.SetActive(false);
 	}
 
@@ -117,17 +117,17 @@ public class LevelTwoElevator : MonoBehaviour
 	public virtual IEnumerator DownELE()
 	{
 		cube1.SetActive(true);
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		mouseNavigation.enabled = false;
 		uping = true;
 		colDown.SetActive(false);
 		elevator.GetComponent<Animation>().Play("1rightB");
-		yield return (object)new WaitForSeconds((float)1.1);
+		yield return new WaitForSeconds(1.1f);
 		mouseNavigation.enabled = true;
 		colUp.SetActive(true);
 		uping = false;
 		player.transform.position = EleDown.transform.position;
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 		cube2.SetActive(false);
 	}
 

@@ -366,10 +366,10 @@ public class ObjectActivation : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator DeleteObstacles()
 	{
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1f);
 		detector.SetActive(true);
 		detector.BroadcastMessage("DeleteObstacles");
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1f);
 		detector.SetActive(false);
 	}
 

@@ -18,7 +18,7 @@ public class pinchos : MonoBehaviour
 	public virtual void Start()
 	{
 		// Playback speed of the "PinchosUD" clip: 1.6 times normal.
-		GetComponent<Animation>()["PinchosUD"].speed = (float)1.6;
+		GetComponent<Animation>()["PinchosUD"].speed = 1.6f;
 	}
 
 	public virtual void Update()
@@ -31,11 +31,11 @@ public class pinchos : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator StopAnim()
 	{
-		GetComponent<Animation>()["PinchosUD"].speed = (float)0.3;
+		GetComponent<Animation>()["PinchosUD"].speed = 0.3f;
 		ButtonOne.GetComponent<Animation>().Play("boton1");
 		ButtonTwo.GetComponent<Animation>().Play("boton2");
-		yield return (object)new WaitForSeconds(4f);
-		GetComponent<Animation>()["PinchosUD"].speed = (float)1;
+		yield return new WaitForSeconds(4f);
+		GetComponent<Animation>()["PinchosUD"].speed = 1f;
 	}
 
 	public virtual void Main()

@@ -44,7 +44,7 @@ public class rotar : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Activar2()
 	{
-		yield return (object)new WaitForSeconds(2.5f);
+		yield return new WaitForSeconds(2.5f);
 		On = true;
 	}
 

@@ -43,7 +43,7 @@ public class rotar1 : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Activar2()
 	{
-		yield return (object)new WaitForSeconds(2.5f);
+		yield return new WaitForSeconds(2.5f);
 		On = true;
 	}
 

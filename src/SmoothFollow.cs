@@ -20,7 +20,7 @@ public class SmoothFollow : MonoBehaviour
 	public virtual void LateUpdate()
 	{
 		// Without a target the camera stays where it is.
-		if (!(bool) target)
+		if (!target)
 		{
 			return;
 		}

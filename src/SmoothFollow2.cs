@@ -19,7 +19,7 @@ public class SmoothFollow2 : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		if (!(bool) target)
+		if (!target)
 		{
 			return;
 		}

@@ -33,7 +33,7 @@ public class SmoothLookAt : MonoBehaviour
 
 	public virtual void Start()
 	{
-		if ((bool) GetComponent<Rigidbody>())
+		if (GetComponent<Rigidbody>())
 		{
 			// Freezes rigidbody rotation so physics does not also turn this object.
 			GetComponent<Rigidbody>().freezeRotation = true;

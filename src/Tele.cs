@@ -26,11 +26,11 @@ public class Tele : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider col)
 	{
-		((NavMeshAgent) player.GetComponent(typeof(NavMeshAgent))).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		MouseNavigation.enabled = false;
 		player.transform.position = pos.position;
 		MouseNavigation.enabled = true;
-		((NavMeshAgent) player.GetComponent(typeof(NavMeshAgent))).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 	}
 
 	public virtual void Main()

@@ -24,7 +24,7 @@ public class TorchGroupWatcher : MonoBehaviour
 	{
 		bool cond = true;
 		int i = 0;
-		while (i < Extensions.get_length((Array) Torch))
+		while (i < Torch.Length)
 		{
 			if (Torch[i].enableEmission == cond)
 			{

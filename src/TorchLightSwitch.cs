@@ -46,7 +46,7 @@ public class TorchLightSwitch : MonoBehaviour
 			LitRewardSecond.SetActive(true);
 		}
 		int i = 0;
-		while (i < Extensions.get_length((Array) Torch))
+		while (i < Torch.Length)
 		{
 			if (Torch[i].enableEmission == cond)
 			{

@@ -48,8 +48,8 @@ public class TrigD : MonoBehaviour
 		// 2×deltaTime.
 		if (acti)
 		{
-			Player.transform.position = Vector3.Lerp(Player.transform.position, PosD.transform.position, (float)0.1 + Time.deltaTime * 3);
-			Elevator.transform.position = Vector3.Lerp(Elevator.transform.position, EleposU.transform.position, (float)0.1 + Time.deltaTime * 2);
+			Player.transform.position = Vector3.Lerp(Player.transform.position, PosD.transform.position, 0.1f + Time.deltaTime * 3);
+			Elevator.transform.position = Vector3.Lerp(Elevator.transform.position, EleposU.transform.position, 0.1f + Time.deltaTime * 2);
 			Player.transform.position = PosU.transform.position;
 		}
 	}
@@ -79,10 +79,10 @@ public class TrigD : MonoBehaviour
 		acti = true;
 		Player.SetActive(false);
 		FalseBall.SetActive(true);
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		ColU.SetActive(false);
 		Player.transform.position = PosU.transform.position;
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		// Swaps the active colliders and triggers to the other floor, so the next ride goes the
 		// other way.
 		ColD.SetActive(true);

@@ -44,9 +44,9 @@ public class water : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator inicie()
 	{
-		yield return (object)new WaitForSeconds(3f);
+		yield return new WaitForSeconds(3f);
 		particulas.SetActive(true);
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		// BroadcastMessage reaches every component on these objects and their children that has an
 		// Activar method.
 		rotor.BroadcastMessage("Activar");
@@ -64,15 +64,15 @@ public class water : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator inicie2()
 	{
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		rotorObs.SetActive(true);
 		rotor4.BroadcastMessage("Activar");
-		yield return (object)new WaitForSeconds(4f);
+		yield return new WaitForSeconds(4f);
 		rotorO.GetComponent<Animation>().CrossFade("r2");
-		yield return (object)new WaitForSeconds(5f);
+		yield return new WaitForSeconds(5f);
 		rotorObs.SetActive(false);
 		part.emit = false;
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		rotor4.BroadcastMessage("Desa");
 	}
 
@@ -82,10 +82,10 @@ public class water : MonoBehaviour
 	public virtual IEnumerator finalT()
 	{
 		rotorObsF.SetActive(true);
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		rotorObs.SetActive(true);
 		rotor4.BroadcastMessage("Activar");
-		yield return (object)new WaitForSeconds(4f);
+		yield return new WaitForSeconds(4f);
 		rotorObsftr.SetActive(false);
 	}
 

@@ -17,7 +17,7 @@ public class activetime : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator Start()
 	{
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1f);
 		act.SetActive(true);
 		DisabledObject.SetActive(false);
 	}

@@ -68,7 +68,7 @@ public class ballon : MonoBehaviour
 		// the physics rate.
 		if (Input.GetButton("Fire1"))
 		{
-			GetComponent<Rigidbody>().AddForce(Vector3.up * (float)ForceAmount);
+			GetComponent<Rigidbody>().AddForce(Vector3.up * ForceAmount);
 			normal = false;
 			BalloonModel.transform.rotation = Quaternion.Lerp(BalloonModel.transform.rotation, TiltWhileHeld.rotation, Time.deltaTime);
 		}
@@ -140,7 +140,7 @@ public class ballon : MonoBehaviour
 					Menu1.SetActive(true);
 					// The coroutine pauses here, so the second menu appears two seconds after the
 					// first.
-					yield return new WaitForSeconds((float)2);
+					yield return new WaitForSeconds(2f);
 					Menu2.SetActive(true);
 					BroadcastMessage("Againoff");
 				}

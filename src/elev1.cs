@@ -96,20 +96,20 @@ public class elev1 : MonoBehaviour
 	public virtual IEnumerator MoveUp()
 	{
 		cube2.SetActive(true);
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		mouseNavigation.enabled = false;
 		uping = true;
 		colUp.SetActive(false);
 		elevator.GetComponent<Animation>().Play("p2");
 		// This wait is assumed to cover the length of the "p2" clip. Change both together.
-		yield return (object)new WaitForSeconds((float)1.1);
+		yield return new WaitForSeconds(1.1f);
 		mouseNavigation.enabled = true;
 		colDown.SetActive(true);
 		uping = false;
 		// Pinning stops before the player is placed at EleUp, so Update cannot pull it back to
 		// ElePos. The agent is re-enabled only afterwards.
 		player.transform.position = EleUp.transform.position;
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 		cube1.SetActive(false);
 	}
 
@@ -119,17 +119,17 @@ public class elev1 : MonoBehaviour
 	public virtual IEnumerator DownELE()
 	{
 		cube1.SetActive(true);
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		mouseNavigation.enabled = false;
 		uping = true;
 		colDown.SetActive(false);
 		elevator.GetComponent<Animation>().Play("p2b");
-		yield return (object)new WaitForSeconds((float)1.1);
+		yield return new WaitForSeconds(1.1f);
 		mouseNavigation.enabled = true;
 		colUp.SetActive(true);
 		uping = false;
 		player.transform.position = EleDown.transform.position;
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 		cube2.SetActive(false);
 	}
 

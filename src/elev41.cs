@@ -97,36 +97,36 @@ public class elev41 : MonoBehaviour
 	public virtual IEnumerator MoveUp()
 	{
 		cube2.SetActive(true);
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		mouseNavigation.enabled = false;
 		uping = true;
 		colUp.SetActive(false);
 		elevator.GetComponent<Animation>().Play(animup.ToString());
 		// The same fixed 1.1 s wait applies whatever clip animup names.
-		yield return (object)new WaitForSeconds((float)1.1);
+		yield return new WaitForSeconds(1.1f);
 		mouseNavigation.enabled = true;
 		colDown.SetActive(true);
 		uping = false;
 		// Pinning ends before this move, and the agent is re-enabled after it.
 		player.transform.position = EleUp.transform.position;
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 		cube1.SetActive(false);
 	}
 
 	public virtual IEnumerator DownELE()
 	{
 		cube1.SetActive(true);
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = false;
+		player.GetComponent<NavMeshAgent>().enabled = false;
 		mouseNavigation.enabled = false;
 		uping = true;
 		colDown.SetActive(false);
 		elevator.GetComponent<Animation>().Play(animDown.ToString());
-		yield return (object)new WaitForSeconds((float)1.1);
+		yield return new WaitForSeconds(1.1f);
 		mouseNavigation.enabled = true;
 		colUp.SetActive(true);
 		uping = false;
 		player.transform.position = EleDown.transform.position;
-		((NavMeshAgent)player.GetComponent(typeof(NavMeshAgent))).enabled = true;
+		player.GetComponent<NavMeshAgent>().enabled = true;
 		cube2.SetActive(false);
 	}
 

@@ -16,7 +16,7 @@ public class movemouseNav : MonoBehaviour
 
 	public virtual void Start()
 	{
-		agent = (NavMeshAgent) GetComponent(typeof(NavMeshAgent));
+		agent = GetComponent<NavMeshAgent>();
 	}
 
 	public virtual void Update()
@@ -28,7 +28,7 @@ public class movemouseNav : MonoBehaviour
 			Ray ray = MainCamera.ScreenPointToRay(Input.mousePosition);
 			// A click within 100 units moves the agent. Clicks are ignored while puede is false or
 			// the agent is disabled.
-			if (Physics.Raycast(ray, out hit, 100f) && puede && ((NavMeshAgent) GetComponent(typeof(NavMeshAgent))).enabled == activ)
+			if (Physics.Raycast(ray, out hit, 100f) && puede && GetComponent<NavMeshAgent>().enabled == activ)
 			{
 				agent.SetDestination(hit.point);
 			}

@@ -24,7 +24,7 @@ public class points : MonoBehaviour
 	public virtual void UpdateOrbes()
 	{
 		int i = 0;
-		while (i < ((Array) orbes).Length)
+		while (i < orbes.Length)
 		{
 			if (i < mana)
 			{

@@ -23,7 +23,7 @@ public class selectLVL : MonoBehaviour
 	{
 		// The blend factor is 0.15 plus 2×deltaTime. At 60 fps that is about 0.18, so each frame
 		// covers roughly 18% of the remaining distance.
-		transform.position = Vector3.Lerp(transform.position, positions[actual].position, (float)0.15 + Time.deltaTime * 2);
+		transform.position = Vector3.Lerp(transform.position, positions[actual].position, 0.15f + Time.deltaTime * 2);
 	}
 
 	public virtual void Next()

@@ -46,8 +46,8 @@ public class TrigU : MonoBehaviour
 		// Mirror of TrigD: the elevator moves toward EleposD while acti is set.
 		if (acti)
 		{
-			Player.transform.position = Vector3.Lerp(Player.transform.position, PosU.transform.position, (float)0.1 + Time.deltaTime * 3);
-			Elevator.transform.position = Vector3.Lerp(Elevator.transform.position, EleposD.transform.position, (float)0.1 + Time.deltaTime * 2);
+			Player.transform.position = Vector3.Lerp(Player.transform.position, PosU.transform.position, 0.1f + Time.deltaTime * 3);
+			Elevator.transform.position = Vector3.Lerp(Elevator.transform.position, EleposD.transform.position, 0.1f + Time.deltaTime * 2);
 			Player.transform.position = PosD.transform.position;
 		}
 	}
@@ -76,10 +76,10 @@ public class TrigU : MonoBehaviour
 		acti = true;
 		Player.SetActive(false);
 		FalseBall.SetActive(true);
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		ColD.SetActive(false);
 		Player.transform.position = PosD.transform.position;
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		// Re-arms the up side (ColU, TColD) and disables the down trigger.
 		ColU.SetActive(true);
 		ColD.SetActive(false);

@@ -38,7 +38,7 @@ public class triggBossTorch : MonoBehaviour
 		if (col.GetComponent<Collider>().CompareTag("Player"))
 		{
 			int i = 0;
-			while (i < Extensions.get_length((Array) Torch))
+			while (i < Torch.Length)
 			{
 				if (Torch[i].enableEmission == cond)
 				{
