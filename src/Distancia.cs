@@ -1,8 +1,6 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
 
 [Serializable]
 public class Distancia : MonoBehaviour
@@ -28,7 +26,7 @@ public class Distancia : MonoBehaviour
 		if (PlayerPrefs.HasKey("MAXS"))
 		{
 			// The saved best is shown only if one exists.
-			distanceTextMesh2.text = RuntimeServices.op_Addition("MaxScore: ", PlayerPrefs.GetInt("MAXS").ToString());
+			distanceTextMesh2.text = "MaxScore: " + PlayerPrefs.GetInt("MAXS").ToString();
 			maxScore = PlayerPrefs.GetInt("MAXS");
 		}
 		else
@@ -47,7 +45,7 @@ public class Distancia : MonoBehaviour
 		distance = (int) (target.position - myTransform.position).magnitude;
 		currentDistance = distance.ToString("F0");
 		LastDistance = distance;
-		distanceTextMesh1.text = RuntimeServices.op_Addition("Score: ", (distance * 3).ToString("F0"));
+		distanceTextMesh1.text = "Score: " + (distance * 3).ToString("F0");
 	}
 
 	public virtual void MAXSCORE()
@@ -58,7 +56,7 @@ public class Distancia : MonoBehaviour
 		if (distance * 3 > maxScore && !stop)
 		{
 			PlayerPrefs.SetInt("MAXS", distance * 3);
-			distanceTextMesh2.text = RuntimeServices.op_Addition(("MaxScore: "), PlayerPrefs.GetInt("MAXS").ToString());
+			distanceTextMesh2.text = "MaxScore: " + PlayerPrefs.GetInt("MAXS").ToString();
 			stop = true;
 		}
 	}

@@ -1,9 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using System;
-using System.Collections.Generic;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class follow : MonoBehaviour

@@ -1,8 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using System;
-using System.Collections.Generic;
-using UnityScript.Lang;
 
 [Serializable]
 public class TrigD : MonoBehaviour

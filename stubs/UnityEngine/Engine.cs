@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's systems and components that src/ calls: time, input, saved
 // prefs, raycasts, the camera, colliders, bodies, the nav agent, and what renders or plays, which
-// is recorded, not rendered. Also the UnityScript runtime's two helpers and UnityEngine.UI.Text.
+// is recorded, not rendered. Also UnityEngine.UI.Text.
 using System;
 using System.Collections.Generic;
 
@@ -291,23 +291,5 @@ namespace UnityEngine.UI
 	public class Text : Behaviour
 	{
 		public string text = "";
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	/// <summary>Stand-in for the UnityScript runtime's string addition.</summary>
-	public static class RuntimeServices
-	{
-		public static string op_Addition(string a, string b) => a + b;
-	}
-}
-
-namespace UnityScript.Lang
-{
-	/// <summary>Stand-in for the UnityScript runtime's array length.</summary>
-	public static class Extensions
-	{
-		public static int get_length(Array a) => a.Length;
 	}
 }
