@@ -50,14 +50,12 @@ public class Distancia : MonoBehaviour
 
 	public virtual void MAXSCORE()
 	{
-		bool stop = false;
 		// GetInt returns 0 when no best is saved, so any positive score is stored the first time.
 		maxScore = PlayerPrefs.GetInt("MAXS");
-		if (distance * 3 > maxScore && !stop)
+		if (distance * 3 > maxScore)
 		{
 			PlayerPrefs.SetInt("MAXS", distance * 3);
 			distanceTextMesh2.text = "MaxScore: " + PlayerPrefs.GetInt("MAXS").ToString();
-			stop = true;
 		}
 	}
 

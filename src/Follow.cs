@@ -23,12 +23,9 @@ public class follow : MonoBehaviour
         if (track) {
             // Only x follows the target; y and z keep their current values. Example: target x 10,
             // offset -2 gives camera x 8.
-            float num = target.position.x + offset;
-            Vector3 v = transform.position;
-            float x;
-            v.x = x = num;
-            Vector3 position;
-            transform.position = position = v;
+            Vector3 position = transform.position;
+            position.x = target.position.x + offset;
+            transform.position = position;
         }
     }
     /// <summary>

@@ -50,9 +50,8 @@ public class GravityPoints : MonoBehaviour
 		{
 			GravityPoints1.text = "0000";
 			TotalGBFinish.text = "0000";
-			int num = 0;
-			num = PlayerPrefs.GetInt("GravityPoints");
-			TotalGP.text = num.ToString();
+			int total = PlayerPrefs.GetInt("GravityPoints");
+			TotalGP.text = total.ToString();
 		}
 		else
 		{
@@ -146,13 +145,12 @@ public class GravityPoints : MonoBehaviour
 		{
 			GravityPoints1.text = "0000";
 			TotalGBFinish.text = "0000";
-			int num = 0;
-			num = PlayerPrefs.GetInt("GravityPoints");
+			int total = PlayerPrefs.GetInt("GravityPoints");
 			GravityPoints1.text = puntosActuales.ToString();
-			num += puntosActuales;
-			PlayerPrefs.SetInt("GravityPoints", num);
-			TotalGBFinish.text = num.ToString();
-			TotalGP.text = num.ToString();
+			total += puntosActuales;
+			PlayerPrefs.SetInt("GravityPoints", total);
+			TotalGBFinish.text = total.ToString();
+			TotalGP.text = total.ToString();
 		}
 		else
 		{
@@ -173,12 +171,11 @@ public class GravityPoints : MonoBehaviour
 	{
 		GravityPoints1.text = "0000";
 		TotalGBFinish.text = "0000";
-		int num = 0;
-		num = PlayerPrefs.GetInt("GravityPoints");
+		int total = PlayerPrefs.GetInt("GravityPoints");
 		GravityPoints1.text = puntosActuales.ToString();
-		num += puntosActuales;
-		PlayerPrefs.SetInt("GravityPoints", num);
-		TotalGP.text = num.ToString();
+		total += puntosActuales;
+		PlayerPrefs.SetInt("GravityPoints", total);
+		TotalGP.text = total.ToString();
 		puntosActuales = 0;
 	}
 

@@ -96,7 +96,6 @@ public class Phys : MonoBehaviour
 	{
 		if (Jugar)
 		{
-			GameObject go1 = default;
 			if (Inicio == false)
 			{
 				// A fixed 0.15 per physics step; at the default 0.02 s step that is 7.5 units per
@@ -109,13 +108,12 @@ public class Phys : MonoBehaviour
 
 			if (devolver)
 			{
-				go1 = null;
 				// The nearest "GameController" object is the return target; at least one must
-				// exist, or go1 is null.
-				go1 = GetClosestObject("GameController");
+				// exist, or checkpoint is null.
+				GameObject checkpoint = GetClosestObject("GameController");
 				// In FixedUpdate deltaTime is the fixed step, so at 0.02 the factor is (0.02 +
 				// 0.03) * 2 = 0.1, closing 10% of the gap per step.
-				transform.position = Vector3.Lerp(transform.position, go1.transform.position, (Time.deltaTime + 0.03f) * 2);
+				transform.position = Vector3.Lerp(transform.position, checkpoint.transform.position, (Time.deltaTime + 0.03f) * 2);
 			}
 
 			if (LerpRight)

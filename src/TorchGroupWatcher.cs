@@ -20,11 +20,10 @@ public class TorchGroupWatcher : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool cond = true;
 		int i = 0;
 		while (i < Torch.Length)
 		{
-			if (Torch[i].enableEmission == cond)
+			if (Torch[i].enableEmission)
 			{
 				TorchOn = true;
 			}

@@ -32,21 +32,20 @@ public class TorchLightSwitch : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool cond = true;
 		// The first and second rewards each follow one torch. The main reward needs every torch in
 		// Torch. No reward is hidden again here.
-		if (Torch1.enableEmission == cond)
+		if (Torch1.enableEmission)
 		{
 			LitRewardFirst.SetActive(true);
 		}
-		if (Torch2.enableEmission == cond)
+		if (Torch2.enableEmission)
 		{
 			LitRewardSecond.SetActive(true);
 		}
 		int i = 0;
 		while (i < Torch.Length)
 		{
-			if (Torch[i].enableEmission == cond)
+			if (Torch[i].enableEmission)
 			{
 				TorchOn = true;
 			}

@@ -98,7 +98,7 @@ public class ballon : MonoBehaviour
 			GhostOn = true;
 			// Ghost form retags the balloon "AGUA", and nothing here restores the tag when the
 			// shield is chosen.
-			base.tag = "AGUA";
+			tag = "AGUA";
 		}
 	}
 

@@ -18,14 +18,13 @@ public class movemouseNav : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool activ = true;
 		if (Input.GetButtonDown("Fire1"))
 		{
 			RaycastHit hit = default(RaycastHit);
 			Ray ray = MainCamera.ScreenPointToRay(Input.mousePosition);
 			// A click within 100 units moves the agent. Clicks are ignored while puede is false or
 			// the agent is disabled.
-			if (Physics.Raycast(ray, out hit, 100f) && puede && GetComponent<NavMeshAgent>().enabled == activ)
+			if (Physics.Raycast(ray, out hit, 100f) && puede && GetComponent<NavMeshAgent>().enabled)
 			{
 				agent.SetDestination(hit.point);
 			}

@@ -35,16 +35,15 @@ public class selectLVL : MonoBehaviour
 		}
 
 		// Shows only the object at index actual. obj needs at least as many entries as positions.
-		int num = 0;
-		for (int num2 = obj.Length; num < num2; num++)
+		for (int i = 0; i < obj.Length; i++)
 		{
-			if (num == actual)
+			if (i == actual)
 			{
-				obj[num].SetActive(true);
+				obj[i].SetActive(true);
 			}
 			else
 			{
-				obj[num].SetActive(false);
+				obj[i].SetActive(false);
 			}
 		}
 	}
@@ -58,16 +57,15 @@ public class selectLVL : MonoBehaviour
 			actual = 0;
 		}
 
-		int num = 0;
-		for (int num2 = obj.Length; num < num2; num++)
+		for (int i = 0; i < obj.Length; i++)
 		{
-			if (num == actual)
+			if (i == actual)
 			{
-				obj[num].SetActive(true);
+				obj[i].SetActive(true);
 			}
 			else
 			{
-				obj[num].SetActive(false);
+				obj[i].SetActive(false);
 			}
 		}
 	}

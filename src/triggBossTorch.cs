@@ -31,13 +31,12 @@ public class triggBossTorch : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider col)
 	{
-		bool cond = true;
 		if (col.GetComponent<Collider>().CompareTag("Player"))
 		{
 			int i = 0;
 			while (i < Torch.Length)
 			{
-				if (Torch[i].enableEmission == cond)
+				if (Torch[i].enableEmission)
 				{
 					TorchOn = true;
 				}
