@@ -8,10 +8,6 @@ public class AutoActive : MonoBehaviour
 
 	public bool state;
 
-	public AutoActive()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -11,10 +11,6 @@ public class follow : MonoBehaviour
 
 	public float offset;
 
-	public follow()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

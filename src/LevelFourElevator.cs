@@ -31,10 +31,6 @@ public class LevelFourElevator : MonoBehaviour
 
 	public bool lugar = true;
 
-	public LevelFourElevator()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

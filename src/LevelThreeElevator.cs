@@ -39,10 +39,6 @@ public class LevelThreeElevator : MonoBehaviour
 
 	public Transform posUp;
 
-	public LevelThreeElevator()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -35,10 +35,6 @@ public class LevelTwoElevator : MonoBehaviour
 
 	public bool lugar = true;
 
-	public LevelTwoElevator()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

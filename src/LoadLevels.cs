@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class LoadLevels : MonoBehaviour
 {
-	public LoadLevels()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -4,10 +4,6 @@ using System;
 [Serializable]
 public class open : MonoBehaviour
 {
-	public open()
-	{
-	}
-
 	/// <summary>
 	/// Opens the studio's social page in the platform's default browser.
 	/// </summary>

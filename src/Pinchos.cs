@@ -9,10 +9,6 @@ public class pinchos : MonoBehaviour
 
 	public GameObject ButtonTwo;
 
-	public pinchos()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// Playback speed of the "PinchosUD" clip: 1.6 times normal.

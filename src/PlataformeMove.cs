@@ -12,10 +12,6 @@ public class PlataformeMove : MonoBehaviour
 
 	public int inicio;
 
-	public PlataformeMove()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

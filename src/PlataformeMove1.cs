@@ -14,10 +14,6 @@ public class PlataformeMove1 : MonoBehaviour
 
 	public GameObject objects;
 
-	public PlataformeMove1()
-	{
-	}
-
 	public virtual void Start()
 	{
 		objects.SetActive(false);

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class RateUs : MonoBehaviour
 {
-	public RateUs()
-	{
-	}
-
 	/// <summary>
 	/// Opens the store page for rating in the system browser or store app.
 	/// </summary>

@@ -9,10 +9,6 @@ public class rotar : MonoBehaviour
 
 	public bool On;
 
-	public rotar()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -9,10 +9,6 @@ public class rotar1 : MonoBehaviour
 
 	public bool On;
 
-	public rotar1()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -32,10 +32,6 @@ public class TrigD : MonoBehaviour
 	public bool acti = false;
 
 
-	public TrigD()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

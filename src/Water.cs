@@ -25,10 +25,6 @@ public class water : MonoBehaviour
 
 	public GameObject rotorObsftr;
 
-	public water()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

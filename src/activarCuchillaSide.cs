@@ -8,10 +8,6 @@ public class activarCuchillaSide : MonoBehaviour
 
 	public GameObject cuchilla;
 
-	public activarCuchillaSide()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -8,10 +8,6 @@ public class activetime : MonoBehaviour
 
 	public GameObject DisabledObject;
 
-	public activetime()
-	{
-	}
-
 	/// <summary>
 	/// Start runs as a coroutine: after one second, act is shown and DisabledObject is hidden.
 	/// </summary>

@@ -8,10 +8,6 @@ public class basecanvas : MonoBehaviour
 
 	public GameObject send;
 
-	public basecanvas()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class dontOFFScreen : MonoBehaviour
 {
-	public dontOFFScreen()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// -1 is Unity's SleepTimeout.NeverSleep, which keeps the screen on for as long as this

@@ -35,10 +35,6 @@ public class elev1 : MonoBehaviour
 
 	public bool lugar = true;
 
-	public elev1()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -43,10 +43,6 @@ public class elev41 : MonoBehaviour
 
 	public string animDown;
 
-	public elev41()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

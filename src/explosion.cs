@@ -6,10 +6,6 @@ public class explosion : MonoBehaviour
 {
 	public GameObject Explosion;
 
-	public explosion()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -10,10 +10,6 @@ public class selectLVL : MonoBehaviour
 
 	public int actual;
 
-	public selectLVL()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

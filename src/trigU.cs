@@ -31,10 +31,6 @@ public class TrigU : MonoBehaviour
 
 	public bool acti = false;
 
-	public TrigU()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}
