@@ -34,8 +34,8 @@ public class Distancia : MonoBehaviour
 			maxScore = 0;
 		}
 		myTransform = transform;
-		// -1 is SleepTimeout.NeverSleep, which keeps the screen on while playing.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen on while playing.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	public virtual void FixedUpdate()

@@ -6,9 +6,8 @@ public class dontOFFScreen : MonoBehaviour
 {
 	public virtual void Start()
 	{
-		// -1 is Unity's SleepTimeout.NeverSleep, which keeps the screen on for as long as this
-		// runs.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen on for as long as this runs.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	public virtual void Update()

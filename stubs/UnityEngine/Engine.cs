@@ -251,6 +251,11 @@ namespace UnityEngine
 		public static int height => 600;
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	/// <summary>Records and prints what was asked: no scene is loaded, no page opened, nothing quits.</summary>
 	public static class Application
 	{
